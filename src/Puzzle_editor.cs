@@ -68,6 +68,7 @@ namespace SoundPuzzle
             bucati.Add(totalFragment);
 
             randomBackup.Clear();
+            solutie.Clear();
             currSel = 0;
             refreshListView();
         }
@@ -263,6 +264,7 @@ namespace SoundPuzzle
             }
 
             currSel++;
+            randomBackup.Clear();
             refreshListView();
         }
 
@@ -347,8 +349,9 @@ namespace SoundPuzzle
         {
             if (radioButton1.Checked)
             {
-                if (solutie.Count > 0)
+                if (randomizeMode && solutie.Count > 0)
                 {
+                    reinitBucatiFromSolutie();
                     reOrderListView();
                     currSel = 0;
                 }
@@ -393,7 +396,7 @@ namespace SoundPuzzle
                     }
                     else
                     {
-                        bucati = randomBackup;
+                        bucati = new List<fragmentPiesa>(randomBackup);
                     }
 
                     refreshListView();
@@ -407,7 +410,7 @@ namespace SoundPuzzle
         private void Button8Click(object sender, EventArgs e)
         {
             bucati.Shuffle();
-            randomBackup = bucati;
+            randomBackup = new List<fragmentPiesa>(bucati);
 
             refreshListView();
         }
@@ -423,7 +426,7 @@ namespace SoundPuzzle
             bucati[index - 1] = f2;
 
             currSel--;
-            randomBackup = bucati;
+            randomBackup = new List<fragmentPiesa>(bucati);
 
             refreshListView();
         }
@@ -439,7 +442,7 @@ namespace SoundPuzzle
             bucati[index + 1] = f2;
 
             currSel++;
-            randomBackup = bucati;
+            randomBackup = new List<fragmentPiesa>(bucati);
 
             refreshListView();
         }
@@ -558,7 +561,8 @@ namespace SoundPuzzle
             comboBox2.DataSource = new BindingSource(pieseDisponibile, null);
             comboBox2.SelectedValue = pSett.AudioFile;
             initSong(pSett.AudioFile);
-            randomBackup = bucati = pSett.fragmentePiesa;
+            bucati = pSett.fragmentePiesa;
+            randomBackup = new List<fragmentPiesa>(bucati);
             solutie = pSett.fragmenteSolutie;
             currSel = 0;
             refreshListView();
@@ -594,7 +598,7 @@ namespace SoundPuzzle
             setari.AudioFile = comboBox2.SelectedValue.ToString();
             setari.ButtonsSpecs = null;
             setari.fragmentActiv = fragmentActiv.Number - 1;
-            setari.fragmentePiesa = bucati;
+            setari.fragmentePiesa = randomBackup;
             setari.fragmenteSolutie = solutie;
             setari.Pieces.Number = bucati.Count;
             setari.Pieces.Length = -2;

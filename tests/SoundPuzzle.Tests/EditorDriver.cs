@@ -23,7 +23,7 @@ namespace SoundPuzzle.Tests
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "SoundPuzzleTests", Guid.NewGuid().ToString("N"));
         public readonly List<string> Messages = new List<string>();
         public Puzzle_editor Editor;
-        private string dialogAnswer;
+        public string Answer; // the file that file dialogs choose
 
         /// <summary>
         /// Makes one track a length (track1.wav, track2.wav, ...) and starts the editor on them.
@@ -84,10 +84,14 @@ namespace SoundPuzzle.Tests
         }
 
         /// <summary>
-        /// Clicks a button, radio button, check box or menu item by its field name.
+        /// Clicks a button, radio button, check box or menu item by its field name, answering the
+        /// dialogs that it opens.
         /// </summary>
         public void Click(string control)
         {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += AnswerDialogs;
+            timer.Start();
             object target = Get<object>(control);
             if (target is CheckBox)
             {
@@ -105,6 +109,7 @@ namespace SoundPuzzle.Tests
             {
                 ((ToolStripItem)target).PerformClick();
             }
+            timer.Stop();
             Pump(20);
         }
 
@@ -147,25 +152,6 @@ namespace SoundPuzzle.Tests
             Key(Keys.Space);
         }
 
-        /// <summary>
-        /// Clicks the control while the dialogs it opens are answered.
-        /// </summary>
-        public void ClickAnswering(string control, string fileName)
-        {
-            dialogAnswer = fileName;
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += AnswerDialogs;
-            timer.Start();
-            try
-            {
-                Click(control);
-            }
-            finally
-            {
-                timer.Stop();
-            }
-        }
-
         private void AnswerDialogs(object sender, EventArgs e)
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form != Editor).ToList())
@@ -179,9 +165,14 @@ namespace SoundPuzzle.Tests
                 }
                 else if (owner != null && owner.GetValue(form) is FileDialog)
                 {
+                    // as a user does: go to the answer's folder, type the file name, click Open or Save
                     FileDialog dialog = (FileDialog)owner.GetValue(form);
-                    Field<ComboBox>(dialog, "fileNameComboBox").Text = dialogAnswer;
-                    Field<Button>(dialog, "openSaveButton").PerformClick();
+                    object folderView = Field<object>(dialog, "mwfFileView");
+                    folderView.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) })
+                        .Invoke(folderView, new object[] { null, Path.GetDirectoryName(Answer) });
+                    Field<ComboBox>(dialog, "fileNameComboBox").Text = Answer;
+                    Button open = Field<Button>(dialog, "openSaveButton");
+                    form.BeginInvoke((MethodInvoker)open.PerformClick); // after this tick, which can answer its messages
                 }
             }
         }
