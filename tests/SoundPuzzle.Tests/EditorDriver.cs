@@ -16,7 +16,8 @@ namespace SoundPuzzle.Tests
     /// <summary>
     /// Builds the editor as Program.Main does, on a folder of tracks made with sox, and drives it
     /// through its controls, keys and menus. Message boxes are closed and their texts kept in
-    /// Messages; file dialogs are answered with the file name given to Answer.
+    /// Messages; file dialogs are answered with the file name given to Answer. Both are Mono's own
+    /// dialog forms, reached through their fields.
     /// </summary>
     internal sealed class EditorDriver : IDisposable
     {

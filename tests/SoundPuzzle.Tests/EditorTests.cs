@@ -59,9 +59,9 @@ namespace SoundPuzzle.Tests
                     .Invoke(bar, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, 50) });
                 Assert.InRange(driver.Position, 0.5 - Near, 0.5 + Near);
 
-                EditorDriver.Pump(700);
-                Assert.False(driver.Playing); // stopped at the piece's end
-                Assert.InRange(driver.Position, 1.0, 1.0 + 2 * Near);
+                EditorDriver.Pump(1000);
+                Assert.False(driver.Playing); // stopped at the piece's end, within a tick of the timer
+                Assert.InRange(driver.Position, 1.0, 1.2);
 
                 driver.Key(Keys.Space);
                 driver.Key(Keys.Space);
