@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 
 namespace SoundPuzzle {
@@ -36,6 +37,26 @@ namespace SoundPuzzle {
     public string AudioFile = "";
 
     public PuzzleSettings() {
+    }
+  }
+
+  /// <summary>
+  /// Lets a BinaryFormatter build only the types that a PuzzleSettings holds, so a puzzle file from
+  /// elsewhere cannot make it construct any other object.
+  /// </summary>
+  internal sealed class PuzzleSettingsBinder : SerializationBinder {
+    private static readonly HashSet<Type> allowed = new HashSet<Type> {
+      typeof(PuzzleSettings), typeof(PieceSpecs), typeof(userMetrics), typeof(List<fragmentPiesa>),
+      typeof(fragmentPiesa), typeof(fragmentPiesa.FragmentLimits), typeof(List<buttonSpecs>),
+      typeof(buttonSpecs), typeof(Point)
+    };
+
+    public override Type BindToType(string assemblyName, string typeName) {
+      Type type = Type.GetType(typeName + ", " + assemblyName);
+      if (!allowed.Contains(type)) {
+        throw new SerializationException(typeName + ", " + assemblyName);
+      }
+      return type;
     }
   }
 

@@ -538,9 +538,11 @@ namespace SoundPuzzle
 
             var pSett = new PuzzleSettings();
             IFormatter deserializ = new BinaryFormatter();
-            Stream stream = new FileStream(openPuzzleDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-            pSett = (PuzzleSettings) deserializ.Deserialize(stream);
-            stream.Close();
+            deserializ.Binder = new PuzzleSettingsBinder();
+            using (Stream stream = new FileStream(openPuzzleDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                pSett = (PuzzleSettings) deserializ.Deserialize(stream);
+            }
 
             if (!File.Exists(pSett.AudioFile))
             {

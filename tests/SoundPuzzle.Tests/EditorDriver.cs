@@ -93,24 +93,30 @@ namespace SoundPuzzle.Tests
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += AnswerDialogs;
             timer.Start();
-            object target = Get<object>(control);
-            if (target is CheckBox)
+            try
             {
-                ((CheckBox)target).Checked = !((CheckBox)target).Checked;
+                object target = Get<object>(control);
+                if (target is CheckBox)
+                {
+                    ((CheckBox)target).Checked = !((CheckBox)target).Checked;
+                }
+                else if (target is RadioButton)
+                {
+                    ((RadioButton)target).PerformClick();
+                }
+                else if (target is Button)
+                {
+                    ((Button)target).PerformClick();
+                }
+                else
+                {
+                    ((ToolStripItem)target).PerformClick();
+                }
             }
-            else if (target is RadioButton)
+            finally
             {
-                ((RadioButton)target).PerformClick();
+                timer.Stop(); // also when the click throws
             }
-            else if (target is Button)
-            {
-                ((Button)target).PerformClick();
-            }
-            else
-            {
-                ((ToolStripItem)target).PerformClick();
-            }
-            timer.Stop();
             Pump(20);
         }
 

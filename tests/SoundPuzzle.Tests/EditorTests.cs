@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xunit;
@@ -253,6 +254,14 @@ namespace SoundPuzzle.Tests
                 File.Move(Path.Combine(driver.Folder, "track1.wav"), Path.Combine(driver.Folder, "moved.wav"));
                 driver.Click("incarcaPuzzleSonorToolStripMenuItem");
                 Assert.Equal(new[] { Strings.invalid_file }, driver.Messages);
+                Assert.Equal(new[] { "0.00-1.00", "1.00-2.00" }, Spans(driver));
+
+                // a file that holds another object is refused before that object is built
+                using (FileStream other = File.Create(file))
+                {
+                    new BinaryFormatter().Serialize(other, new List<string> { "track2.wav" });
+                }
+                Assert.Throws<SerializationException>(() => driver.Click("incarcaPuzzleSonorToolStripMenuItem"));
                 Assert.Equal(new[] { "0.00-1.00", "1.00-2.00" }, Spans(driver));
             }
         }
