@@ -58,6 +58,7 @@ namespace SoundPuzzle
         #region Private methods
         private void initSong(string fileName)
         {
+            Bass.BASS_StreamFree(currentStream);
             currentStream = Bass.BASS_StreamCreateFile(fileName, 0, 0, BASSFlag.BASS_SAMPLE_FLOAT | BASSFlag.BASS_STREAM_PRESCAN);
             totalLengthBytes = Bass.BASS_ChannelGetLength(currentStream); // length in bytes
             bucati.Clear();

@@ -67,6 +67,11 @@ namespace Un4seen.Bass
             return lastHandle;
         }
 
+        public static bool BASS_StreamFree(int handle)
+        {
+            return channels.Remove(handle);
+        }
+
         private static long[] measure(string file)
         {
             try
