@@ -262,6 +262,12 @@ namespace SoundPuzzle
             else
             {
                 bucati.Insert(currIndex + 1, f2);
+                for (int i = currIndex + 2; i < bucati.Count; i++)
+                {
+                    fragmentPiesa later = bucati[i];
+                    later.Number++;
+                    bucati[i] = later;
+                }
             }
 
             currSel++;
