@@ -243,15 +243,15 @@ namespace SoundPuzzle
             int currIndex = listView1.SelectedItems[0].Index;
 
             // get the current pos
-            long c = Bass.BASS_ChannelGetPosition(currentStream);
-            double n = Bass.BASS_ChannelBytes2Seconds(currentStream, c);
+            long currPos = Bass.BASS_ChannelGetPosition(currentStream);
+            double splitPoint = Bass.BASS_ChannelBytes2Seconds(currentStream, currPos);
 
             fragmentPiesa f1 = bucati[currIndex];
             fragmentPiesa f2 = new fragmentPiesa();
             f2.Position.End = f1.Position.End;
-            f2.Position.Start = n;
+            f2.Position.Start = splitPoint;
 
-            f1.Position.End = n;
+            f1.Position.End = splitPoint;
             f2.Number = f1.Number + 1;
             bucati[currIndex] = f1;
 
@@ -454,10 +454,10 @@ namespace SoundPuzzle
             refreshListView();
         }
 
-        private void derulare(double target)
+        private void derulare(double offset)
         {
             double current = Bass.BASS_ChannelBytes2Seconds(currentStream, Bass.BASS_ChannelGetPosition(currentStream));
-            Bass.BASS_ChannelSetPosition(currentStream, Bass.BASS_ChannelSeconds2Bytes(currentStream, current + target));
+            Bass.BASS_ChannelSetPosition(currentStream, Bass.BASS_ChannelSeconds2Bytes(currentStream, current + offset));
         }
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
