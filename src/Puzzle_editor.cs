@@ -543,7 +543,7 @@ namespace SoundPuzzle
             if (openPuzzleDialog.ShowDialog() != DialogResult.OK)
                 return;
 
-            var pSett = new PuzzleSettings();
+            PuzzleSettings pSett;
             IFormatter deserializ = new BinaryFormatter();
             deserializ.Binder = new PuzzleSettingsBinder();
             using (Stream stream = new FileStream(openPuzzleDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.Read))

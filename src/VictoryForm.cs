@@ -54,7 +54,7 @@ namespace SoundPuzzle {
         "pid=5&score=" + Settings.Pieces.Number.ToString();
       try {
         using (WebClient wc = new WebClient()) {
-          string response = wc.DownloadString(url);
+          wc.DownloadString(url);
         }
       }
       catch (Exception) {
